@@ -47,5 +47,20 @@ namespace EPPlusTests
                 Assert.AreEqual(i * 2, sheet.GetExcelRangeByName("Result").GetRelativeValue<Double>(i, 1));
             }
         }
+
+        [TestMethod]
+        public void TestWriteBeforeCalculate()
+        {
+            var fi = new FileInfo("../../CalcTest2.xlsm");
+            var package = new ExcelPackage(fi);
+
+            var sheet = package.Workbook.Worksheets["Sheet1"];
+
+            sheet.GetExcelRangeByName("Index").SetRelativeValue(2, 1, 10);
+            package.Workbook.Calculate();
+
+            Assert.AreEqual(20, sheet.GetExcelRangeByName("Result").GetRelativeValue<Double>(2, 1));
+            Assert.AreEqual(6, sheet.GetExcelRangeByName("Result").GetRelativeValue<Double>(3, 1));
+        }
     }
 }
