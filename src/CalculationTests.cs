@@ -15,7 +15,7 @@ namespace EPPlusTests
             var fi = new FileInfo("../../CalcTest.xlsm");
             // The path is relative to the test working directory, two levels up from the build
             // output.
-            var package = new ExcelPackage(fi);
+            using var package = new ExcelPackage(fi);
             package.Workbook.Calculate();
 
             var sheet = package.Workbook.Worksheets["Sheet1"];
@@ -36,7 +36,7 @@ namespace EPPlusTests
         {
             // Same checks as the first test, run against a second workbook.
             var fi = new FileInfo("../../CalcTest2.xlsm");
-            var package = new ExcelPackage(fi);
+            using var package = new ExcelPackage(fi);
             package.Workbook.Calculate();
 
             var sheet = package.Workbook.Worksheets["Sheet1"];
@@ -52,7 +52,7 @@ namespace EPPlusTests
         public void TestWriteBeforeCalculate()
         {
             var fi = new FileInfo("../../CalcTest2.xlsm");
-            var package = new ExcelPackage(fi);
+            using var package = new ExcelPackage(fi);
 
             var sheet = package.Workbook.Worksheets["Sheet1"];
 
