@@ -8,8 +8,7 @@ namespace EPPlusTests
         {
             // Only names scoped to this worksheet are searched, not workbook-level names.
             var nameEntry = worksheet.Names[name];
-            var range = worksheet.Cells[nameEntry.Address];
-            return range;
+            return worksheet.Cells[nameEntry.Address];
         }
 
         public static T GetRelativeValue<T>(this ExcelRange range, int row, int column)
